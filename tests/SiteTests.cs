@@ -74,7 +74,7 @@ public class SiteTests
     [Fact]
     public async Task ResumeBySkillSetWithAQuote()
     {
-        var html = await SignedIn("ShowCandidateResume.aspx?User=asha&Check=skill&ID=" + Uri.EscapeDataString("C#, O'Reilly SQL"));
+        var html = await SignedIn("ShowCandidateResume.aspx?User=asha&Check=skill&ID=" + Uri.EscapeDataString("C#\\SQL, O'Reilly"));
         Assert.Equal(" Asha Rao", Label(html, "Label1"));
     }
 

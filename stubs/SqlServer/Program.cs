@@ -101,7 +101,7 @@ static class Tds
         r.ReadBytes(r.ReadInt32() - 4);
         var name = r.ReadUInt16();
         r.ReadBytes(name == 0xFFFF ? 4 : name * 2 + 2);
-        var values = new List<(string, string?)>();
+        var values = new List<(string, string)>();
         while (r.BaseStream.Position < body.Length)
         {
             var parameter = Encoding.Unicode.GetString(r.ReadBytes(r.ReadByte() * 2));
@@ -109,8 +109,8 @@ static class Tds
             var length = r.ReadUInt16();
             values.Add((parameter, length == 0xFFFF ? null : Encoding.Unicode.GetString(r.ReadBytes(length))));
         }
-        var sql = Regex.Replace(values[0].Item2!, @"^\s*exec(ute)?\s+(\S+)\s*(.*)$", "CALL $2($3)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-        var results = new List<(string[] Names, List<string?[]> Rows)>();
+        var sql = Regex.Replace(values[0].Item2, @"^\s*exec(ute)?\s+(\S+)\s*(.*)$", "CALL $2($3)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        var results = new List<(string[] Names, List<string[]> Rows)>();
         try
         {
             using var con = new MySqlConnection(mariaDb);
@@ -126,7 +126,7 @@ static class Tds
                 if (reader.FieldCount > 0)
                 {
                     var names = Enumerable.Range(0, reader.FieldCount).Select(reader.GetName).ToArray();
-                    var rows = new List<string?[]>();
+                    var rows = new List<string[]>();
                     while (reader.Read())
                     {
                         rows.Add(names.Select((_, i) => reader.IsDBNull(i) ? null : Convert.ToString(reader.GetValue(i), System.Globalization.CultureInfo.InvariantCulture)).ToArray());
