@@ -39,6 +39,7 @@ static class Tds
                     }
                     else if (type == 0x10)
                     {
+                        // the login's credentials are not checked: collation, LOGINACK for TDS 7.4, DONE
                         Send(stream, Reply(w =>
                         {
                             Token(w, 0xE3, t => { t.Write((byte)7); t.Write((byte)5); t.Write(Collation); t.Write((byte)0); });
@@ -56,8 +57,13 @@ static class Tds
                     }
                 }
             }
-            catch (EndOfStreamException)
+            catch (Exception e)
             {
+                // the client went away, or sent what this stand-in does not speak: drop the connection
+                if (e is not EndOfStreamException)
+                {
+                    Console.Error.WriteLine(e.Message);
+                }
             }
         }
     }
