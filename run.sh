@@ -33,7 +33,7 @@ fastcgi-mono-server4 /applications=/:"$PWD/src" /socket=tcp:127.0.0.1:9000 > run
 echo $! > run/fastcgi.pid
 sed "s/8080/$PORT/" nginx.conf > run/nginx.conf
 nginx -p "$PWD/" -c run/nginx.conf
-wait_port 1433 && wait_port 9000 && wait_port $PORT
+wait_port 1433; wait_port 9000; wait_port $PORT
 
 if [ "${1:-}" = test ]; then
     mariadb OnlineJob < tests/seed.sql
