@@ -22,7 +22,7 @@ public partial class ShowCandidateResume : System.Web.UI.Page
     {
         Header_Seeker1.choice = "OA";
         string user = null;
-        if (Request.QueryString["User"] != null)
+        if (Request.QueryString["User"] != null && Request.QueryString["User"] == Convert.ToString(Session["SeekerID"]))
         {
             user = Request.QueryString["User"];
             this.id = Request.QueryString["ID"];

@@ -21,9 +21,9 @@ public class SiteTests
         return await response.Content.ReadAsStringAsync();
     }
 
-    async Task<string> SignedIn(string page)
+    async Task<string> SignedIn(string page, string user = "asha")
     {
-        await PostBack("Index.aspx", "TextBox1=asha", "Button1=Sign in");
+        await PostBack("Index.aspx", "TextBox1=" + user, "Button1=Sign in");
         return await client.GetStringAsync(page);
     }
 
@@ -79,7 +79,7 @@ public class SiteTests
     }
 
     [Theory]
-    [InlineData("User=nobody&ID=7&Check=app")]
+    [InlineData("User=ravi&ID=8&Check=app")]
     [InlineData("User=asha&ID=8&Check=app")]
     public async Task NoMatchShowsEmptyLabelsAndNoRows(string query)
     {
@@ -92,7 +92,8 @@ public class SiteTests
     public async Task FailedReadGoesToError()
     {
         // MariaDB refuses a user name longer than the procedure's parameter.
-        var html = await SignedIn("ShowCandidateResume.aspx?ID=7&Check=app&User=" + new string('x', 51));
+        var user = new string('x', 51);
+        var html = await SignedIn("ShowCandidateResume.aspx?ID=7&Check=app&User=" + user, user);
         Assert.Contains("The resume could not be shown.", html);
     }
 }
