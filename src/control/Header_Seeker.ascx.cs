@@ -13,9 +13,6 @@ public partial class control_Header_Seeker : System.Web.UI.UserControl
     public string choice;
     protected void Page_Load(object sender, EventArgs e)
     {
-        string choise1 = null;
-        choise1 = choice;
-
         if (Session["SeekerID"] == null)
         {
             Response.Redirect("Index.aspx");
@@ -24,59 +21,59 @@ public partial class control_Header_Seeker : System.Web.UI.UserControl
         {
             if (!Page.IsPostBack)
             {
-                if (choise1 == "PR")
+                if (choice == "PR")
                 {
                     HyperLink6.CssClass = "activehyperlink";
                     HyperLink6.Enabled = false;
                 }
-                else if (choise1 == "NV")
+                else if (choice == "NV")
                 {
                     HyperLink9.CssClass = "activehyperlink";
 
                     HyperLink9.Enabled = false;
 
                 }
-                else if (choise1 == "VC")
+                else if (choice == "VC")
                 {
                     HyperLink8.CssClass = "activehyperlink";
                     HyperLink8.Enabled = false;
                 }
-                else if (choise1 == "VE")
+                else if (choice == "VE")
                 {
                     HyperLink5.CssClass = "activehyperlink";
                     HyperLink5.Enabled = false;
                 }
-                else if (choise1 == "RA")
+                else if (choice == "RA")
                 {
                     HyperLink3.CssClass = "activehyperlink";
                     HyperLink3.Enabled = false;
                 }
-                else if (choise1 == "OA")
+                else if (choice == "OA")
                 {
                     HyperLink15.CssClass = "activehyperlink";
                     HyperLink15.Enabled = false;
                 }
-                else if (choise1 == "OR")
+                else if (choice == "OR")
                 {
                     HyperLink36.CssClass = "activehyperlink";
                     HyperLink36.Enabled = false;
                 }
-                else if (choise1 == "SS")
+                else if (choice == "SS")
                 {
                     HyperLink33.CssClass = "activehyperlink";
                     HyperLink33.Enabled = false;
                 }
-                else if (choise1 == "VS")
+                else if (choice == "VS")
                 {
                     HyperLink12.CssClass = "activehyperlink";
                     HyperLink12.Enabled = false;
                 }
-                else if (choise1 == "RV")
+                else if (choice == "RV")
                 {
                     HyperLink14.CssClass = "activehyperlink";
                     HyperLink14.Enabled = false;
                 }
-                else if (choise1 == "SM")
+                else if (choice == "SM")
                 {
                     HyperLink37.CssClass = "activehyperlink";
                     HyperLink37.Enabled = false;
