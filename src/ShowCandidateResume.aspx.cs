@@ -52,7 +52,7 @@ public partial class ShowCandidateResume : System.Web.UI.Page
         con.Open();
         string sqlstr = "exec sp_ShowCandidateResumeOther @User, @Check";
         SqlCommand cmd = new SqlCommand(sqlstr, con);
-        cmd.Parameters.AddWithValue("@User", (object)user ?? DBNull.Value);
+        cmd.Parameters.AddWithValue("@User", user);
         cmd.Parameters.AddWithValue("@Check", strcheck);
         SqlDataAdapter adp = new SqlDataAdapter(cmd);
 
